@@ -22,8 +22,7 @@ namespace Player
 			{
 				CheckSwipe ("Tired_HitLeftCheek", maxSwipe, ref swipe, fall);
 			}
-			// Only a left swipe adds to the hit counter; a right swipe plays the sound but does
-			// not.
+			// Each swipe, left or right, adds to the hit counter.
 			TeddyAudio.self.PlayRandom(TeddyAudio.self.Punch);
 			AchievementsLeaderBoards.Instance.TeddyHit (1);
 		}
@@ -38,6 +37,7 @@ namespace Player
 				CheckSwipe ("Tired_HitRightCheek", maxSwipe, ref swipe, fall);
 			}
 			TeddyAudio.self.PlayRandom(TeddyAudio.self.Punch);
+			AchievementsLeaderBoards.Instance.TeddyHit (1);
 		}
 
 		private void CheckSwipe(string hit, int maxSwipeCount, ref int swipeCount, bool fall)
