@@ -126,9 +126,9 @@ public class FaceBook_Handler : MonoBehaviour
 	void AuthCallback(ILoginResult result)
 	{
 		Debug.Log("PlayerSignedInSuccess");
-		// The 150 candy, the hidden button and the login events happen only on the first callback
-		// ever, and this runs whether or not the login succeeded.
-		if (GameManage.LevelDataManager.isFacebookFirstLogin == false)
+		// The 150 candy, the hidden button and the login events happen only on the first login
+		// that succeeds; a cancelled or failed one leaves the player logged out and changes nothing.
+		if (FB.IsLoggedIn && GameManage.LevelDataManager.isFacebookFirstLogin == false)
 		{
 			GameManage.LevelDataManager.isFacebookFirstLogin = true;
 			GameManage.LevelDataManager.AddLollipop(150);
@@ -179,7 +179,8 @@ public class FaceBook_Handler : MonoBehaviour
 				  result =>
 				  {
 					  Debug.Log("App request result " + result.RawResult);
-					  if (result != null)
+					  // A cancelled or failed request has no "to" and pays nothing.
+					  if (result != null && !result.Cancelled && string.IsNullOrEmpty(result.Error))
 					  {
 						  Debug.Log("result >" + result.RawResult + "<");
 						  Dictionary<string, object> dict = Json.Deserialize(result.RawResult) as Dictionary<string, object>;
@@ -188,12 +189,11 @@ public class FaceBook_Handler : MonoBehaviour
 						  // give 150.
 						  var data = dict["to"];
 						  var someString = (string)data;
-						  string[] splArr = someString.Split(new char[] { ',' });
+						  string[] splArr = someString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 						  Debug.Log("Count ob array " + splArr.Length);
 
 
-						  // Split always returns at least one element, so this is true even when
-						  // "to" is empty.
+						  // Empty entries are dropped, so a request sent to nobody pays nothing.
 						  if (splArr.Length > 0)
 						  {
 							  GameManage.LevelDataManager.AddLollipop(50 * splArr.Length);
