@@ -128,9 +128,9 @@ public static class Program
         object target = typeof(Component).IsAssignableFrom(type) ? UnityEngine.Object.FindObjectOfType(type) : null;
         foreach (string getter in new[] { "Instance", "self", "instance" })
         {
-            MemberInfo member = type.GetMember(getter, BindingFlags.Public | BindingFlags.Static).FirstOrDefault(m => !(m is MethodInfo));
-            if (target == null && member != null)
-                target = Value(member, null);
+            MemberInfo found = type.GetMember(getter, BindingFlags.Public | BindingFlags.Static).FirstOrDefault(m => !(m is MethodInfo));
+            if (target == null && found != null)
+                target = Value(found, null);
         }
         for (; used < path.Length - 1; used++)
         {
@@ -150,19 +150,15 @@ public static class Program
             return;
         }
 
-        MemberInfo field = Member(type, name);
-        if (args.Length == 1)
-        {
-            object value = field is FieldInfo ? Parse(args[0], ((FieldInfo)field).FieldType) : Parse(args[0], ((PropertyInfo)field).PropertyType);
-            if (field is FieldInfo)
-                ((FieldInfo)field).SetValue(target, value);
-            else
-                ((PropertyInfo)field).SetValue(target, value);
-        }
+        MemberInfo member = Member(type, name);
+        FieldInfo field = member as FieldInfo;
+        PropertyInfo property = member as PropertyInfo;
+        if (args.Length == 0)
+            Console.WriteLine(Value(member, target) ?? "null");
+        else if (field != null)
+            field.SetValue(target, Parse(args[0], field.FieldType));
         else
-        {
-            Console.WriteLine(Value(field, target) ?? "null");
-        }
+            property.SetValue(target, Parse(args[0], property.PropertyType));
     }
 
     static Type FindType(string name)

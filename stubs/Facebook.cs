@@ -103,6 +103,7 @@ namespace Facebook.Unity
         {
             if (hideUnity != null)
                 hideUnity(false);
+            Debug.Log("Facebook dialog open, game time scale " + Time.timeScale);
             DialogResult result = new DialogResult();
             result.Cancelled = cancelNextDialog;
             cancelNextDialog = false;
