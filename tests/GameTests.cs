@@ -168,15 +168,15 @@ public class GameTests
         timer.timerStopEvent = () => stops++;
         for (int i = 0; i < 10; i++)
         {
-            timer.Start(0.05f);
+            timer.Start(0.06f);
             EngineLoop.RunFrame();
         }
-        Assert.Equal(3, runs);
+        Assert.Equal(4, runs);
         Assert.Equal(1, stops);
 
         timer.ResetTimer();
-        timer.Start(0.05f);
-        Assert.Equal(4, runs);
+        timer.Start(0.06f);
+        Assert.Equal(5, runs);
         Assert.Equal(120f, timer.MinuteToSecond(2f));
         Assert.Equal(5400f, timer.HourToSecond(1.5f));
     }
