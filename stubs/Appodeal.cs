@@ -44,9 +44,6 @@ namespace AppodealAds.Unity.Api
 
         // Whether the ad networks have an ad to fill a request; off plays "no ad to show".
         public static bool hasFill = true;
-        // The reward that the dashboard would set for a rewarded video.
-        public static int rewardAmount = 1;
-        public static string rewardName = "reward";
         public static List<int> shown = new List<int>();
 
         static int initializedTypes;
@@ -96,7 +93,7 @@ namespace AppodealAds.Unity.Api
                 else if (type == REWARDED_VIDEO && rewardedListener != null)
                 {
                     rewardedListener.onRewardedVideoShown();
-                    rewardedListener.onRewardedVideoFinished(rewardAmount, rewardName);
+                    rewardedListener.onRewardedVideoFinished(1, "reward");
                     rewardedListener.onRewardedVideoClosed();
                 }
                 return true;
