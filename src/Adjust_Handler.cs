@@ -368,10 +368,10 @@ public class Adjust_Handler : MonoBehaviour
     }
 
     /// <summary>
-    /// The amount is an int, so fractional prices cannot be passed. For example, 0.99 would have to
-    /// arrive as 0 or 1. priceCurrency goes to Adjust as given.
+    /// The amount is a double, so fractional prices such as 0.99 reach Adjust as they are.
+    /// priceCurrency goes to Adjust as given.
     /// </summary>
-    public void RevenueTracker(int priceAmount , string priceCurrency)
+    public void RevenueTracker(double priceAmount , string priceCurrency)
     {
         AdjustEvent adjustEvent = new AdjustEvent("43mu02");
         adjustEvent.setRevenue(priceAmount, priceCurrency);

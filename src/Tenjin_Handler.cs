@@ -308,7 +308,7 @@ public class Tenjin_Handler : MonoBehaviour
 	/// Reports a purchase of quantity 1 at priceAmount in priceCurrency; the three trailing nulls
 	/// leave the optional receipt fields empty.
 	/// </summary>
-	public void RevenueTracker(int priceAmount, string priceCurrency, string product)
+	public void RevenueTracker(double priceAmount, string priceCurrency, string product)
 	{
 		Tenjin.getInstance(API_KEY).Transaction(product, priceCurrency, 1, priceAmount, null, null, null);
 	}

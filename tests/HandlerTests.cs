@@ -33,6 +33,8 @@ public class HandlerTests
         Assert.Equal(new[] { "poxivz", "7zzbxr", "43mu02" }, Adjust.tracked.Select(e => e.eventToken));
         Assert.Equal(5, Adjust.tracked[2].revenue);
         Assert.Equal("EUR", Adjust.tracked[2].currency);
+        Adjust_Handler.Instance.RevenueTracker(0.99, "EUR");
+        Assert.Equal(0.99, Adjust.tracked[3].revenue);
     }
 
     [Fact]
@@ -48,8 +50,8 @@ public class HandlerTests
         tenjin.events.Clear();
         Tenjin_Handler.Instance.LevelUp(3);
         Tenjin_Handler.Instance.FBShareMinigame("Swing");
-        Tenjin_Handler.Instance.RevenueTracker(2, "USD", "potion");
-        Assert.Equal(new[] { "LevelUp 3", "FBShareMinigameScore Swing", "Transaction potion 1 x 2 USD" }, tenjin.events);
+        Tenjin_Handler.Instance.RevenueTracker(0.99, "USD", "potion");
+        Assert.Equal(new[] { "LevelUp 3", "FBShareMinigameScore Swing", "Transaction potion 1 x 0.99 USD" }, tenjin.events);
     }
 
     [Fact]
