@@ -184,11 +184,11 @@ public class FaceBook_Handler : MonoBehaviour
 					  {
 						  Debug.Log("result >" + result.RawResult + "<");
 						  Dictionary<string, object> dict = Json.Deserialize(result.RawResult) as Dictionary<string, object>;
-						  // Here "to" is read as one comma-separated string, unlike the list form
-						  // in the sample payload; each recipient gives 50 candy, so 3 friends
+						  // Here "to" arrives as one comma-separated string or, as in the sample
+						  // payload, as a list; each recipient gives 50 candy, so 3 friends
 						  // give 150.
 						  var data = dict["to"];
-						  var someString = (string)data;
+						  var someString = data as string ?? string.Join(",", (IEnumerable<object>)data);
 						  string[] splArr = someString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 						  Debug.Log("Count ob array " + splArr.Length);
 

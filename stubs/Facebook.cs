@@ -48,6 +48,8 @@ namespace Facebook.Unity
         public static bool cancelNextDialog;
         public static List<string> pickedFriends = new List<string>();
         public static List<string> appEvents = new List<string>();
+        // How the platform hands the recipients back: one comma-separated string, or a list.
+        public static bool recipientsAsList;
 
         static HideUnityDelegate hideUnity;
         static int lastId;
@@ -79,7 +81,7 @@ namespace Facebook.Unity
 
         public static void AppRequest(string message, IEnumerable<string> to, IEnumerable<object> filters, IEnumerable<string> excludeIds, int? maxRecipients, string data, string title, FacebookDelegate<IAppRequestResult> callback)
         {
-            Dialog(callback, () => new Dictionary<string, object> { { "request", NewId() }, { "to", string.Join(",", pickedFriends) } });
+            Dialog(callback, () => new Dictionary<string, object> { { "request", NewId() }, { "to", recipientsAsList ? (object)pickedFriends : string.Join(",", pickedFriends) } });
         }
 
         public static void FeedShare(string toId, Uri link, string linkName, string linkCaption, string linkDescription, Uri picture, string mediaSource, FacebookDelegate<IShareResult> callback)

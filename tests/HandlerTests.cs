@@ -195,6 +195,13 @@ public class HandlerTests
         FaceBook_Handler.Instance.InviteFriends();
         Assert.Equal(lollipops + 150, Lollipops);
         Assert.Single(FB.appEvents);
+
+        // Recipients handed back as a list, as in the sample payload, pay the same way.
+        FB.recipientsAsList = true;
+        FB.pickedFriends = new List<string> { "14", "15" };
+        FaceBook_Handler.Instance.InviteFriends();
+        FB.recipientsAsList = false;
+        Assert.Equal(lollipops + 250, Lollipops);
     }
 
     [Fact]
