@@ -18,8 +18,8 @@ public class Kidoz_Handler : MonoBehaviour
 			// returned.
 			if (_instance == null)
 			{
-				GameObject gameObject = new GameObject("Kidoz_Handler");
-				gameObject.AddComponent<Kidoz_Handler>();
+				GameObject kidozObject = new GameObject("Kidoz_Handler");
+				kidozObject.AddComponent<Kidoz_Handler>();
 			}
 			return _instance;
 		}
@@ -29,11 +29,11 @@ public class Kidoz_Handler : MonoBehaviour
 	{
 		if (_instance != null)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			return;
 		}
 		_instance = this;
-		UnityEngine.Object.DontDestroyOnLoad(this);
+		DontDestroyOnLoad(this);
 	}
 
 	public void Start()
@@ -67,7 +67,7 @@ public class Kidoz_Handler : MonoBehaviour
 		}
 		catch (System.Exception ex)
 		{
-			UnityEngine.Debug.Log("Kidoz Exception " + ex.ToString());
+			Debug.Log("Kidoz Exception " + ex.ToString());
 		}
 	}
 
@@ -82,13 +82,13 @@ public class Kidoz_Handler : MonoBehaviour
 		}
 		catch (System.Exception ex)
 		{
-			UnityEngine.Debug.Log("Kidoz Exception " + ex.ToString());
+			Debug.Log("Kidoz Exception " + ex.ToString());
 		}
 	}
 
 	private void panelReady(string value)
 	{
-		UnityEngine.Debug.Log("panel ready " + value);
+		Debug.Log("panel ready " + value);
 		isPanelReady = true;
 		// The panel can become ready mid-tutorial, so it is hidden at once rather than left
 		// showing.

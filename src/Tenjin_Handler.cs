@@ -18,8 +18,8 @@ public class Tenjin_Handler : MonoBehaviour
 			// returns.
 			if (_instance == null)
 			{
-				GameObject gameObject = new GameObject("Tenjin_Handler");
-				gameObject.AddComponent<Tenjin_Handler>();
+				GameObject tenjinObject = new GameObject("Tenjin_Handler");
+				tenjinObject.AddComponent<Tenjin_Handler>();
 			}
 			return _instance;
 		}
@@ -31,11 +31,11 @@ public class Tenjin_Handler : MonoBehaviour
 		// instance keeps reporting.
 		if (_instance != null)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			return;
 		}
 		_instance = this;
-		UnityEngine.Object.DontDestroyOnLoad(this);
+		DontDestroyOnLoad(this);
 	}
 
 	private void Start()
