@@ -188,18 +188,18 @@ public class FaceBook_Handler : MonoBehaviour
 						  // payload, as a list; each recipient gives 50 candy, so 3 friends
 						  // give 150.
 						  var data = dict["to"];
-						  var someString = data as string ?? string.Join(",", (IEnumerable<object>)data);
-						  string[] splArr = someString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-						  Debug.Log("Count ob array " + splArr.Length);
+						  var recipients = data as string ?? string.Join(",", (IEnumerable<object>)data);
+						  string[] recipientIds = recipients.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+						  Debug.Log("Count ob array " + recipientIds.Length);
 
 
 						  // Empty entries are dropped, so a request sent to nobody pays nothing.
-						  if (splArr.Length > 0)
+						  if (recipientIds.Length > 0)
 						  {
-							  GameManage.LevelDataManager.AddLollipop(50 * splArr.Length);
-							  InstantRewardUI.self.RewardLollipop(50 * splArr.Length);
+							  GameManage.LevelDataManager.AddLollipop(50 * recipientIds.Length);
+							  InstantRewardUI.self.RewardLollipop(50 * recipientIds.Length);
 
-							  Facebook_Events.Instance.FBInvite(splArr.Length);
+							  Facebook_Events.Instance.FBInvite(recipientIds.Length);
 
 						  }
 					  }
